@@ -1,0 +1,85 @@
+// Stand-in for the UnitySerializer plug-in's LevelSerializer: not the plug-in. A saved game's Data
+// names the level that it restores; saves are kept in PlayerPrefs as lines of player and data.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// Saved games by player name, and the restore of a saved level.
+/// </summary>
+public static class LevelSerializer
+{
+	/// <summary>
+	/// One saved game.
+	/// </summary>
+	public class SaveEntry
+	{
+		public string Data;
+	}
+
+	/// <summary>
+	/// Saves by player name; a name with no saves reads as an empty list.
+	/// </summary>
+	public class Lookup : Dictionary<string, List<SaveEntry>>
+	{
+		public new List<SaveEntry> this[string name] => TryGetValue(name, out List<SaveEntry> saves) ? saves : new List<SaveEntry>();
+	}
+
+	[System.NonSerialized]
+	public static string PlayerName = "Player";
+
+	[System.NonSerialized]
+	public static bool IsDeserializing;
+
+	static Lookup savedGames;
+
+	/// <summary>
+	/// Read from PlayerPrefs at first use.
+	/// </summary>
+	public static Lookup SavedGames
+	{
+		get
+		{
+			if (savedGames == null)
+			{
+				savedGames = new Lookup();
+				foreach (string[] save in PlayerPrefs.GetString("SavedGames", "").Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Split('\t')))
+				{
+					if (!savedGames.ContainsKey(save[0]))
+					{
+						savedGames.Add(save[0], new List<SaveEntry>());
+					}
+					savedGames[save[0]].Add(new SaveEntry { Data = save[1] });
+				}
+			}
+			return savedGames;
+		}
+	}
+
+	public static void SaveDataToPlayerPrefs()
+	{
+		PlayerPrefs.SetString("SavedGames", string.Join("\n", SavedGames.SelectMany(p => p.Value.Select(save => p.Key + "\t" + save.Data))));
+	}
+
+	/// <summary>
+	/// Loads the level that the data names; IsDeserializing stays true until that level has run its
+	/// first frame.
+	/// </summary>
+	public static void LoadSavedLevel(string data)
+	{
+		IsDeserializing = true;
+		Application.LoadLevel(data);
+		GameObject loader = new GameObject("LevelLoader");
+		UnityEngine.Object.DontDestroyOnLoad(loader);
+		loader.AddComponent<MonoBehaviour>().StartCoroutine(Restored(loader));
+	}
+
+	static IEnumerator Restored(GameObject loader)
+	{
+		yield return null;
+		IsDeserializing = false;
+		UnityEngine.Object.Destroy(loader);
+	}
+}

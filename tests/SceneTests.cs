@@ -1,0 +1,154 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+public class SceneTests : EngineTest
+{
+	[Fact]
+	public void GraveyardOpeningRunsOnceFromFaceCameraToLetter()
+	{
+		Opening o = Part<Light>("Opening").gameObject.AddComponent<Opening>();
+		foreach (FieldInfo field in typeof(Opening).GetFields().Where(f => f.FieldType == typeof(GameObject) && f.DeclaringType == typeof(Opening)))
+		{
+			GameObject part = Part<AudioSource>(field.Name).gameObject;
+			part.AddComponent<Animation>();
+			part.AddComponent<GUIText>();
+			part.AddComponent<Camera>();
+			field.SetValue(o, part);
+		}
+		o.mainCam.tag = "MainCamera";
+		o.newsCam.camera.enabled = false;
+		o.openCam = Part<Camera>("OpenCam");
+		o.treeCam = Part<Camera>("TreeCam");
+		foreach (GameObject hidden in new[] { o.dust, o.letter, o.faceCamera, o.attackCamera, o.graveDigger2 })
+		{
+			hidden.SetActive(false);
+		}
+		Part<OpeningVar>("OpeningVar").SendMessage("SetVarOn");
+		Host.Run(12.1f);
+		Assert.Equal(new[] { "sound: music", "sound: digging" }, Host.log);
+		Assert.True(o.faceCamera.activeSelf);
+		Assert.False(o.mainCam.camera.enabled);
+		Host.Run(3.1f);
+		Assert.False(o.faceCamera.activeSelf);
+		Assert.True(o.mainCam.camera.enabled);
+		Host.Run(30);
+		Assert.Equal(new[] { "sound: music", "sound: digging", "animation: treeCamAni default", "sound: twigSnap", "sound: twigSnap", "animation: ghost default", "sound: evilLaugh" }, Host.log.Take(7));
+		Assert.True(o.dust.activeSelf);
+		Assert.False(o.hello2.guiText.enabled);
+		Assert.False(o.graveDigger1.activeSelf);
+		Assert.True(o.graveDigger2.activeSelf);
+		Assert.False(o.attackCamera.activeSelf);
+		Assert.False(o.mainCam.activeSelf);
+		Assert.True(o.newsCam.camera.enabled);
+		Assert.Equal("animation: newspaper default", Host.log.Last());
+		Assert.False(o.light.enabled);
+		Assert.True(o.letter.activeSelf);
+	}
+
+	[Fact]
+	public void BasementShowsTheScytheUntilCloseDoorHandsBack()
+	{
+		Camera main = Part<Camera>("Camera");
+		GameObject scythe = Part<Animation>("Scythe").gameObject;
+		scythe.AddComponent<AudioSource>();
+		OpeningCinBasement basement = Part<Camera>("Basement").gameObject.AddComponent<OpeningCinBasement>();
+		basement.gameObject.AddComponent<AudioSource>();
+		basement.door = Part<Animation>("Door").gameObject;
+		Host.Frame(0.05f);
+		Assert.True(CameraMatch.miscStopTouches);
+		Assert.Equal(12.1309f, basement.door.transform.position.x);
+		Assert.Equal(67.78337f, basement.door.transform.eulerAngles.y);
+		Assert.True(basement.camera.enabled);
+		Assert.False(main.enabled);
+		Host.Run(2.1f);
+		Assert.Equal(new[] { "animation: Scythe default" }, Host.log);
+		Host.Run(1);
+		Assert.Equal("sound: Scythe", Host.log.Last());
+		basement.SendMessage("CloseDoor");
+		Assert.Equal("animation: Door CloseDoorInBasement", Host.log.Last());
+		Host.Run(2.6f);
+		Assert.Equal("sound: Basement", Host.log.Last());
+		Assert.False(scythe.activeSelf);
+		Assert.True(main.enabled);
+		Assert.False(basement.camera.enabled);
+		Assert.False(CameraMatch.miscStopTouches);
+		Assert.False(basement.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ForestBlocksTouchesForFourSeconds()
+	{
+		Camera main = Part<Camera>("Camera");
+		OpeningForest forest = Part<OpeningForest>("Forest");
+		Host.Run(3.9f);
+		Assert.True(CameraMatch.miscStopTouches);
+		Assert.False(main.enabled);
+		Host.Run(0.2f);
+		Assert.False(CameraMatch.miscStopTouches);
+		Assert.True(main.enabled);
+		Assert.False(forest.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void BasementAndForestDoNothingWhileASaveRestores()
+	{
+		CameraMatch.miscStopTouches = false;
+		LevelSerializer.LoadSavedLevel("Basement");
+		Camera main = Part<Camera>("Camera");
+		Part<OpeningCinBasement>("Basement");
+		Part<OpeningForest>("Forest");
+		Host.Run(5);
+		Assert.True(main.enabled);
+		Assert.False(CameraMatch.miscStopTouches);
+		Assert.NotNull(GameObject.Find("Forest"));
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void OfficerIsHiddenAfterARestoreUnlessHeShouldBeActive(bool shouldBeActive)
+	{
+		LevelSerializer.LoadSavedLevel("Library");
+		GameObject officer = new GameObject("Officer");
+		OfficerLibrary library = Part<OfficerLibrary>("Library");
+		Host.Frame(0.05f);
+		Assert.True(officer.activeSelf);
+		if (shouldBeActive)
+		{
+			library.SendMessage("OfficerShouldBeActive");
+		}
+		Host.Frame(0.05f);
+		Assert.Equal(shouldBeActive, officer.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(true, false, false, 0, 90, 0)]
+	[InlineData(false, true, false, 90, 0, 0)]
+	[InlineData(false, false, true, 0, 0, 90)]
+	[InlineData(false, false, false, 20, 20, 20)]
+	public void RotateTurnsAboutTheAxisItsFlagPicks(bool rotateX, bool rotateFan, bool rotateCrystal, float x, float y, float z)
+	{
+		Rotate rotate = Part<Rotate>("Spinner");
+		rotate.rotateSpeed = 90;
+		rotate.rotateX = rotateX;
+		rotate.rotateFan = rotateFan;
+		rotate.rotateCrystal = rotateCrystal;
+		Host.Run(1);
+		Assert.Equal(x, rotate.transform.eulerAngles.x, 3);
+		Assert.Equal(y, rotate.transform.eulerAngles.y, 3);
+		Assert.Equal(z, rotate.transform.eulerAngles.z, 3);
+	}
+
+	[Fact]
+	public void PlaintSurvivesALevelLoad()
+	{
+		Part<Plaint>("Plaint");
+		new GameObject("Other");
+		Host.Frame(0.05f);
+		Application.LoadLevel("Menu");
+		Assert.NotNull(GameObject.Find("Plaint"));
+		Assert.Null(GameObject.Find("Other"));
+	}
+}

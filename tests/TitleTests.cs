@@ -1,0 +1,71 @@
+using UnityEngine;
+using Xunit;
+
+public class TitleTests : EngineTest
+{
+	[Fact]
+	public void IntroRemovesPlaintThenShowsTheButtonsAfterThreeSeconds()
+	{
+		new GameObject("Plaint");
+		TitleScene.Build();
+		Host.Frame(0.05f);
+		Assert.Null(GameObject.Find("Plaint"));
+		Assert.DoesNotContain("SendMessage MenuRun has no receiver!", Host.log);
+		Host.Run(2.9f);
+		Assert.NotNull(GameObject.Find("menufucker"));
+		Assert.Null(GameObject.Find("ButtonPlay"));
+		Host.Run(0.2f);
+		Assert.Null(GameObject.Find("menufucker"));
+		Assert.Null(GameObject.Find("TitleFader"));
+		Assert.NotNull(GameObject.Find("ButtonPlay"));
+		Assert.Contains("animation: facebook default", Host.log);
+		Assert.Contains("animation: twitter default", Host.log);
+	}
+
+	[Fact]
+	public void PlayWithASavedGameRestoresItsLevel()
+	{
+		SaveGame("House");
+		Title();
+		Host.Tap("ButtonPlay");
+		while (Application.loadedLevelName != "House")
+		{
+			Host.Frame(0.05f);
+		}
+		Assert.True(LevelSerializer.IsDeserializing);
+		Host.Frame(0.05f);
+		Assert.False(LevelSerializer.IsDeserializing);
+	}
+
+	[Fact]
+	public void OptionsTurnTheTitleOffAndTitleButtonsIgnoreTouches()
+	{
+		OpenOptions();
+		Assert.False(GameObject.Find("Camera").camera.enabled);
+		Assert.True(OptionsMenu.optionsAreOn);
+		Assert.True(ConvertJS.optionsMenuIsOn);
+		Assert.False(GameObject.Find("OptBlock").collider.enabled);
+		Host.Tap("ButtonExit");
+		Host.Run(0.2f);
+		Assert.False(Host.quit);
+	}
+
+	[Fact]
+	public void ExitQuits()
+	{
+		Title();
+		Host.Tap("ButtonExit");
+		Host.Run(0.2f);
+		Assert.True(Host.quit);
+	}
+
+	[Fact]
+	public void BackKeyQuits()
+	{
+		Part<QuitOnBack>("QuitOnBack");
+		Host.Frame(0.05f);
+		Assert.False(Host.quit);
+		Host.Key(KeyCode.Escape);
+		Assert.True(Host.quit);
+	}
+}
