@@ -27,10 +27,7 @@ namespace UnityEngine
 			GameObject.all.Remove(o as GameObject);
 		}
 
-		public static void DontDestroyOnLoad(Object o)
-		{
-			o.kept = true;
-		}
+		public static void DontDestroyOnLoad(Object o) => o.kept = true;
 	}
 
 	/// <summary>
@@ -38,7 +35,6 @@ namespace UnityEngine
 	/// </summary>
 	public class GameObject : Object
 	{
-		[System.NonSerialized]
 		public static List<GameObject> all = new List<GameObject>();
 
 		public List<Component> components = new List<Component>();
@@ -131,14 +127,9 @@ namespace UnityEngine
 
 		public Light light => gameObject.light;
 
-		public GUITexture guiTexture => gameObject.guiTexture;
-
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 
-		public void SendMessage(string methodName, object value = null)
-		{
-			gameObject.SendMessage(methodName, value);
-		}
+		public void SendMessage(string methodName, object value = null) => gameObject.SendMessage(methodName, value);
 	}
 
 	/// <summary>
@@ -385,7 +376,6 @@ namespace UnityEngine
 	/// </summary>
 	public static class Input
 	{
-		[System.NonSerialized]
 		public static Touch[] touches = new Touch[0];
 
 		internal static KeyCode keyDown;
@@ -399,28 +389,22 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		[System.NonSerialized]
 		public static float time;
 
-		[System.NonSerialized]
 		public static float deltaTime;
 
-		[System.NonSerialized]
 		public static int frameCount;
 	}
 
 	public static class Screen
 	{
-		[System.NonSerialized]
 		public static int width = 800;
 
-		[System.NonSerialized]
 		public static int height = 480;
 	}
 
 	public static class Application
 	{
-		[System.NonSerialized]
 		public static string loadedLevelName = "";
 
 		/// <summary>
@@ -447,24 +431,15 @@ namespace UnityEngine
 	{
 		static Dictionary<string, object> prefs = new Dictionary<string, object>();
 
-		public static int GetInt(string key, int defaultValue) => prefs.TryGetValue(key, out object v) ? (int)v : defaultValue;
+		public static int GetInt(string key, int defaultValue) => (int)prefs.GetValueOrDefault(key, defaultValue);
 
-		public static void SetInt(string key, int value)
-		{
-			prefs[key] = value;
-		}
+		public static void SetInt(string key, int value) => prefs[key] = value;
 
-		public static string GetString(string key, string defaultValue) => prefs.TryGetValue(key, out object v) ? (string)v : defaultValue;
+		public static string GetString(string key, string defaultValue) => (string)prefs.GetValueOrDefault(key, defaultValue);
 
-		public static void SetString(string key, string value)
-		{
-			prefs[key] = value;
-		}
+		public static void SetString(string key, string value) => prefs[key] = value;
 
-		public static void DeleteAll()
-		{
-			prefs.Clear();
-		}
+		public static void DeleteAll() => prefs.Clear();
 	}
 
 	public class GUIStyle
@@ -479,7 +454,6 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		[System.NonSerialized]
 		public static GUISkin skin = new GUISkin();
 
 		internal static List<string> shown = new List<string>();
@@ -499,6 +473,17 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>
+	/// The sign-in service's screens: not rebuilt, it only reports what was asked for.
+	/// </summary>
+	public static class Social
+	{
+		public static void ShowAchievementsUI()
+		{
+			Debug.Log("achievements screen");
+		}
+	}
+
 	public static class Debug
 	{
 		public static void Log(object message)
@@ -513,10 +498,8 @@ namespace UnityEngine
 	/// </summary>
 	public static class Host
 	{
-		[System.NonSerialized]
 		public static List<string> log = new List<string>();
 
-		[System.NonSerialized]
 		public static bool quit;
 
 		/// <summary>
@@ -528,8 +511,6 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			log.Clear();
 			GUI.lastShown.Clear();
-			Input.touches = new Touch[0];
-			Input.keyDown = KeyCode.None;
 			Time.time = 0;
 			Application.loadedLevelName = "";
 			quit = false;
@@ -601,14 +582,11 @@ namespace UnityEngine
 				Vector3 p = g.transform.position - cam.transform.position;
 				point = new Vector3(p.x / Camera.unit + Screen.width / 2f, p.y / Camera.unit + Screen.height / 2f, 0);
 			}
-			Touch(point, TouchPhase.Began);
-			Touch(point, TouchPhase.Ended);
-		}
-
-		public static void Touch(Vector3 position, TouchPhase phase)
-		{
-			Input.touches = new[] { new Touch { position = position, phase = phase } };
-			Frame(0.05f);
+			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+			{
+				Input.touches = new[] { new Touch { position = point, phase = phase } };
+				Frame(0.05f);
+			}
 		}
 
 		public static void Key(KeyCode key)

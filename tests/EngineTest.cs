@@ -15,6 +15,8 @@ public abstract class EngineTest
 		OptionsMenu.optionsAreOn = false;
 		ConvertJS.optionsMenuIsOn = false;
 		OpeningVar.openingStart = false;
+		VolumeFadeOut.fadeOutMusic = false;
+		CameraMatch.miscStopTouches = false;
 		LevelSerializer.IsDeserializing = false;
 		LevelSerializer.SavedGames.Clear();
 	}

@@ -5,6 +5,45 @@ using Xunit;
 public class OptionsTests : EngineTest
 {
 	[Fact]
+	public void ReturnSavesTheOptionsAndGivesTheTitleBack()
+	{
+		SaveGame("House");
+		ConvertJS.autoGoogleLogin = 0;
+		OpenOptions();
+		Host.Tap("AutoGoogleLogin");
+		Host.Tap("DeleteSavedGame");
+		Host.Tap("Return");
+		Assert.Equal(3, Host.log.Count(line => line == "sound: ButtonClick"));
+		Assert.Equal(1, PlayerPrefs.GetInt("autoGoogleLogin", 0));
+		Assert.True(GameObject.Find("Camera").camera.enabled);
+		Assert.True(GameObject.Find("OptBlock").collider.enabled);
+		Assert.True(OptionsMenu.optionsAreOn);
+		Host.Run(0.15f);
+		Assert.False(OptionsMenu.optionsAreOn);
+		Assert.False(ConvertJS.optionsMenuIsOn);
+		Host.Tap("ButtonOptions");
+		Host.Run(0.2f);
+		Host.Tap("DeleteSavedGame");
+		Assert.Equal("label: Tap 'Delete' 5 more times to delete forever.", Host.log.Last());
+	}
+
+	[Fact]
+	public void OptionsStartBeginsANewGame()
+	{
+		CollectableCoins.coinsSpent = 10;
+		OfficerPuzzle.evidenceNumber = 3;
+		CollectableCoins.coinTotal = 5;
+		CameraMatch.miscStopTouches = true;
+		CameraMatchData.cutScene = true;
+		GetItem.InvItemDescEnd = 1;
+		GetItem.GetItemEnd = 1;
+		LoadingProgress.loadIsStarting = true;
+		TitleScene.Build();
+		Host.Frame(0.05f);
+		Assert.Equal(new object[] { 0, 0, 0, false, false, 0, 0, false }, new object[] { CollectableCoins.coinsSpent, OfficerPuzzle.evidenceNumber, CollectableCoins.coinTotal, CameraMatch.miscStopTouches, CameraMatchData.cutScene, GetItem.InvItemDescEnd, GetItem.GetItemEnd, LoadingProgress.loadIsStarting });
+	}
+
+	[Fact]
 	public void AutoGoogleLoginFlipsTheFlagAndItsText()
 	{
 		ConvertJS.autoGoogleLogin = 0;
@@ -23,7 +62,6 @@ public class OptionsTests : EngineTest
 	public void SixDeleteTapsClearEverySavedGame()
 	{
 		SaveGame("House");
-		LevelSerializer.SaveDataToPlayerPrefs();
 		OpenOptions();
 		for (int taps = 1; taps < 6; taps++)
 		{

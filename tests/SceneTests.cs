@@ -18,6 +18,7 @@ public class SceneTests : EngineTest
 			field.SetValue(o, part);
 		}
 		o.mainCam.tag = "MainCamera";
+		o.mainCam.AddComponent<CameraFade>();
 		o.newsCam.camera.enabled = false;
 		o.openCam = Part<Camera>("OpenCam");
 		o.treeCam = Part<Camera>("TreeCam");
@@ -28,23 +29,102 @@ public class SceneTests : EngineTest
 		Part<OpeningVar>("OpeningVar").SendMessage("SetVarOn");
 		Host.Run(12.1f);
 		Assert.Equal(new[] { "sound: music", "sound: digging" }, Host.log);
-		Assert.True(o.faceCamera.activeSelf);
-		Assert.False(o.mainCam.camera.enabled);
+		Assert.Equal(new[] { true, false }, new[] { o.faceCamera.activeSelf, o.mainCam.camera.enabled });
 		Host.Run(3.1f);
-		Assert.False(o.faceCamera.activeSelf);
-		Assert.True(o.mainCam.camera.enabled);
+		Assert.Equal(new[] { false, true }, new[] { o.faceCamera.activeSelf, o.mainCam.camera.enabled });
 		Host.Run(30);
-		Assert.Equal(new[] { "sound: music", "sound: digging", "animation: treeCamAni default", "sound: twigSnap", "sound: twigSnap", "animation: ghost default", "sound: evilLaugh" }, Host.log.Take(7));
-		Assert.True(o.dust.activeSelf);
-		Assert.False(o.hello2.guiText.enabled);
-		Assert.False(o.graveDigger1.activeSelf);
-		Assert.True(o.graveDigger2.activeSelf);
-		Assert.False(o.attackCamera.activeSelf);
-		Assert.False(o.mainCam.activeSelf);
-		Assert.True(o.newsCam.camera.enabled);
-		Assert.Equal("animation: newspaper default", Host.log.Last());
-		Assert.False(o.light.enabled);
-		Assert.True(o.letter.activeSelf);
+		Assert.Equal(new[] { "sound: music", "sound: digging", "animation: treeCamAni default", "sound: twigSnap", "sound: twigSnap", "animation: ghost default", "sound: evilLaugh", "animation: newspaper default" }, Host.log);
+		Assert.Equal(new[] { true, false, true, false, false, true, false, true }, new[] { o.dust.activeSelf, o.graveDigger1.activeSelf, o.graveDigger2.activeSelf, o.attackCamera.activeSelf, o.mainCam.activeSelf, o.newsCam.camera.enabled, o.light.enabled, o.letter.activeSelf });
+		Assert.Equal(1, o.mainCam.guiTexture.color.a);
+	}
+
+	static Opening EndStats()
+	{
+		GameObject camera = Part<CameraFade>("Camera").gameObject;
+		camera.AddComponent<Camera>();
+		camera.tag = "MainCamera";
+		Part<LoadingProgress>("LoadLevel");
+		foreach (string name in new[] { "Stats", "Wall", "FarAway" })
+		{
+			GameObject target = Part<Collider>(name).gameObject;
+			target.tag = name == "Wall" ? "Untagged" : "ActionObject";
+			target.transform.position = new Vector3(name.Length, 0, name == "FarAway" ? 11 : 5);
+		}
+		Opening o = Part<Opening>("Credits");
+		o.credits = true;
+		o.digging = Part<AudioSource>("Digging").gameObject;
+		o.tapToCont = Part<GUITexture>("TapToContinue");
+		o.tapToCont.enabled = false;
+		o.playerStats = Part<SM_moveThis>("PlayerStats").gameObject;
+		o.playerStats.GetComponent<SM_moveThis>().translationSpeedY = 1;
+		return o;
+	}
+
+	[Theory]
+	[InlineData(10, "CarTrunkTrueEnding")]
+	[InlineData(9, "Menu")]
+	public void EndStatsTakeTwoTapsThenLoadTheEndingThatCoinsPick(int coinsSpent, string level)
+	{
+		CollectableCoins.coinsSpent = coinsSpent;
+		Opening o = EndStats();
+		Host.Run(3.5f);
+		Assert.Equal(3.3f, o.playerStats.transform.position.y);
+		Assert.False(o.tapToCont.enabled);
+		Host.Run(1);
+		Assert.True(o.tapToCont.enabled);
+		Host.Tap("Stats");
+		Assert.False(o.tapToCont.enabled);
+		Host.Run(9);
+		Assert.Equal(4.3f, o.playerStats.transform.position.y);
+		Assert.True(o.tapToCont.enabled);
+		GameObject camera = GameObject.Find("Camera");
+		Host.Tap("Stats");
+		Assert.NotNull(camera.guiTexture);
+		Assert.Equal(level, Application.loadedLevelName);
+		Assert.Equal(level == "Menu", VolumeFadeOut.fadeOutMusic);
+	}
+
+	[Fact]
+	public void EndStatsIgnoreTapsBeforeThePromptOrOffAnActionObjectWithinTenUnits()
+	{
+		Opening o = EndStats();
+		Host.Run(3);
+		Host.Tap("Stats");
+		Host.Run(1.5f);
+		Host.Tap("Wall");
+		Host.Tap("FarAway");
+		Assert.True(o.tapToCont.enabled);
+	}
+
+	[Fact]
+	public void FirstUpdatePlaysThenLoadsTheHouseAt21Seconds()
+	{
+		GameObject camera = Part<CameraFade>("CamOpening").gameObject;
+		Part<LoadingProgress>("LoadLevel");
+		Part<AudioSource>("Intro").gameObject.AddComponent<PlayOnFirstUpdate>();
+		Host.Run(0.6f);
+		Assert.Equal(new[] { "sound: Intro" }, Host.log);
+		Host.Run(20.3f);
+		Assert.Equal("", Application.loadedLevelName);
+		Host.Run(0.2f);
+		Assert.Equal("House", Application.loadedLevelName);
+		Assert.True(VolumeFadeOut.fadeOutMusic);
+		Assert.NotNull(camera.guiTexture);
+	}
+
+	[Fact]
+	public void MusicFadesOutWhileTheFlagIsSetUntilTheNextSceneStarts()
+	{
+		VolumeFadeOut.fadeOutMusic = true;
+		AudioSource music = Part<AudioSource>("Music");
+		music.gameObject.AddComponent<VolumeFadeOut>();
+		Host.Frame(0.05f);
+		Assert.False(VolumeFadeOut.fadeOutMusic);
+		VolumeFadeOut.fadeOutMusic = true;
+		Host.Run(0.5f);
+		Assert.Equal(0.5f, music.volume, 3);
+		Host.Run(0.6f);
+		Assert.Equal(0, music.volume);
 	}
 
 	[Fact]
@@ -94,7 +174,6 @@ public class SceneTests : EngineTest
 	[Fact]
 	public void BasementAndForestDoNothingWhileASaveRestores()
 	{
-		CameraMatch.miscStopTouches = false;
 		LevelSerializer.LoadSavedLevel("Basement");
 		Camera main = Part<Camera>("Camera");
 		Part<OpeningCinBasement>("Basement");

@@ -10,6 +10,7 @@ public static class TitleScene
 		GameObject title = new GameObject("Camera");
 		title.tag = "MainCamera";
 		title.AddComponent<Camera>();
+		title.AddComponent<CameraFade>();
 		GameObject optBlock = new GameObject("OptBlock");
 		optBlock.AddComponent<Collider>().size = new Vector3(20, 20, 1);
 		optBlock.transform.position = new Vector3(0, 0, 1);
@@ -30,7 +31,7 @@ public static class TitleScene
 			option.AddComponent<Collider>();
 			option.transform.position = new Vector3(0, 2 * i - 2, 5);
 		}
-		new GameObject("DONTDESTROY");
+		new GameObject("DONTDESTROY").AddComponent<GameProgress>();
 		new GameObject("Slider").AddComponent<Slider>();
 		new GameObject("LoadLevel").AddComponent<LoadingProgress>();
 		new GameObject("TitleFader");
@@ -49,6 +50,7 @@ public static class TitleScene
 			menu.optBlock = optBlock;
 			menu.loadingGO = GameObject.Find("LoadLevel");
 		}
+		GameObject.Find("ButtonAchievements").AddComponent<Achievements>();
 		GameObject music = new GameObject("Music");
 		music.AddComponent<AudioSource>();
 		music.AddComponent<VolumeFadeOut>();

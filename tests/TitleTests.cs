@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +24,23 @@ public class TitleTests : EngineTest
 	}
 
 	[Fact]
+	public void PlayWithNoSaveFadesOutAndLoadsTheOpening()
+	{
+		Title();
+		GameObject camera = GameObject.Find("Camera");
+		GUITexture play = GameObject.Find("ButtonPlay").guiTexture;
+		Host.Tap("ButtonPlay");
+		Assert.Equal(1, play.color.a);
+		Assert.Equal("sound: Buttons", Host.log.Last());
+		Host.Run(0.2f);
+		Assert.NotNull(camera.guiTexture);
+		Assert.True(VolumeFadeOut.fadeOutMusic);
+		Assert.True(LoadingProgress.loadIsStarting);
+		Assert.Equal("Graveyard_Opening", Application.loadedLevelName);
+		Assert.Equal(0.33333f, play.color.a);
+	}
+
+	[Fact]
 	public void PlayWithASavedGameRestoresItsLevel()
 	{
 		SaveGame("House");
@@ -35,6 +53,15 @@ public class TitleTests : EngineTest
 		Assert.True(LevelSerializer.IsDeserializing);
 		Host.Frame(0.05f);
 		Assert.False(LevelSerializer.IsDeserializing);
+	}
+
+	[Fact]
+	public void AchievementsAsksForTheAchievementsScreen()
+	{
+		Title();
+		Host.Tap("ButtonAchievements");
+		Host.Run(0.2f);
+		Assert.Equal("achievements screen", Host.log.Last());
 	}
 
 	[Fact]
