@@ -11,7 +11,7 @@ public class CameraFade : MonoBehaviour
 	{
 		GUITexture black = gameObject.AddComponent<GUITexture>();
 		black.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
-		for (float alpha = 0; alpha < 1; alpha += Time.deltaTime)
+		for (float alpha = Time.deltaTime; alpha < 1; alpha += Time.deltaTime)
 		{
 			black.color = new Color(0, 0, 0, alpha);
 			yield return null;

@@ -1,5 +1,5 @@
 // Stand-in for the UnitySerializer plug-in's LevelSerializer: not the plug-in. A saved game's Data
-// names the level that it restores; saves are kept in PlayerPrefs as lines of player and data.
+// names the level that it restores; saves are kept in PlayerPrefs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,7 +36,7 @@ public static class LevelSerializer
 	static Lookup savedGames;
 
 	/// <summary>
-	/// Read from PlayerPrefs at first use.
+	/// Read from PlayerPrefs at first use: a line a player, its saves' data after it, all tab-separated.
 	/// </summary>
 	public static Lookup SavedGames
 	{
@@ -45,13 +45,9 @@ public static class LevelSerializer
 			if (savedGames == null)
 			{
 				savedGames = new Lookup();
-				foreach (string[] save in PlayerPrefs.GetString("SavedGames", "").Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Split('\t')))
+				foreach (string[] saves in PlayerPrefs.GetString("SavedGames", "").Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(line => line.Split('\t')))
 				{
-					if (!savedGames.ContainsKey(save[0]))
-					{
-						savedGames.Add(save[0], new List<SaveEntry>());
-					}
-					savedGames[save[0]].Add(new SaveEntry { Data = save[1] });
+					savedGames.Add(saves[0], saves.Skip(1).Select(data => new SaveEntry { Data = data }).ToList());
 				}
 			}
 			return savedGames;
@@ -60,7 +56,7 @@ public static class LevelSerializer
 
 	public static void SaveDataToPlayerPrefs()
 	{
-		PlayerPrefs.SetString("SavedGames", string.Join("\n", SavedGames.SelectMany(p => p.Value.Select(save => p.Key + "\t" + save.Data))));
+		PlayerPrefs.SetString("SavedGames", string.Join("\n", SavedGames.Select(player => string.Join("\t", player.Value.Select(save => save.Data).Prepend(player.Key)))));
 	}
 
 	/// <summary>

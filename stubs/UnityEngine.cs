@@ -89,8 +89,6 @@ namespace UnityEngine
 
 		public Collider collider => GetComponent<Collider>();
 
-		public Light light => GetComponent<Light>();
-
 		public GUITexture guiTexture => GetComponent<GUITexture>();
 
 		public GUIText guiText => GetComponent<GUIText>();
@@ -125,7 +123,7 @@ namespace UnityEngine
 
 		public Camera camera => gameObject.camera;
 
-		public Light light => gameObject.light;
+		public Light light => gameObject.GetComponent<Light>();
 
 		public bool CompareTag(string tag) => gameObject.tag == tag;
 
@@ -175,7 +173,7 @@ namespace UnityEngine
 			foreach (IEnumerator routine in routines.Keys.Where(r => routines[r] < Time.frameCount).ToList())
 			{
 				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				if ((wait == null || Time.time >= wait.until) && !routine.MoveNext())
+				if ((wait == null || Time.time + 0.0001f >= wait.until) && !routine.MoveNext())
 				{
 					routines.Remove(routine);
 				}
@@ -251,25 +249,18 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		string shown;
-
 		public string text
 		{
-			get => shown;
-			set
-			{
-				shown = value;
-				Debug.Log("text: " + value);
-			}
+			get;
+			set => Debug.Log("text: " + (field = value));
 		}
 	}
 
 	/// <summary>
-	/// A box collider of the given size around the object's position.
+	/// A box collider, one unit across, around the object's position.
 	/// </summary>
 	public class Collider : Behaviour
 	{
-		public Vector3 size = new Vector3(1, 1, 1);
 	}
 
 	/// <summary>
@@ -323,7 +314,7 @@ namespace UnityEngine
 				Vector3 p = g.transform.position;
 				float t = (p.z - ray.origin.z) / ray.direction.z;
 				Vector3 at = ray.origin + ray.direction * t;
-				if (c && c.enabled && g.activeInHierarchy && t >= 0 && t <= distance && Math.Abs(at.x - p.x) <= c.size.x / 2 && Math.Abs(at.y - p.y) <= c.size.y / 2)
+				if (c && c.enabled && g.activeInHierarchy && t >= 0 && t <= distance && Math.Abs(at.x - p.x) <= 0.5f && Math.Abs(at.y - p.y) <= 0.5f)
 				{
 					distance = t;
 					hit.transform = g.transform;
@@ -502,6 +493,8 @@ namespace UnityEngine
 
 		public static bool quit;
 
+		static double clock;
+
 		/// <summary>
 		/// A clean engine: no objects, input, prefs or log, time at 0.
 		/// </summary>
@@ -510,8 +503,7 @@ namespace UnityEngine
 			GameObject.all.Clear();
 			PlayerPrefs.DeleteAll();
 			log.Clear();
-			GUI.lastShown.Clear();
-			Time.time = 0;
+			clock = 0;
 			Application.loadedLevelName = "";
 			quit = false;
 		}
@@ -523,7 +515,7 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.deltaTime = seconds;
-			Time.time += seconds;
+			Time.time = (float)(clock += seconds);
 			Each(b =>
 			{
 				if (!b.started)
@@ -564,8 +556,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A touch that begins and ends on the named object: its GUITexture, or its collider as the
-		/// main camera, or else the first enabled camera, sees it.
+		/// A touch that begins and ends on the named object's GUITexture, or on its collider as the
+		/// main camera (else the first enabled one) sees it.
 		/// </summary>
 		public static void Tap(string name)
 		{

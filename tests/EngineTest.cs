@@ -17,7 +17,6 @@ public abstract class EngineTest
 		OpeningVar.openingStart = false;
 		VolumeFadeOut.fadeOutMusic = false;
 		CameraMatch.miscStopTouches = false;
-		LevelSerializer.IsDeserializing = false;
 		LevelSerializer.SavedGames.Clear();
 	}
 

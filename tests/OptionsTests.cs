@@ -2,6 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The options screen.
+/// </summary>
 public class OptionsTests : EngineTest
 {
 	[Fact]

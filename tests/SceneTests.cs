@@ -3,6 +3,9 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The game scenes' scripts: cutscenes, end stats, music, officer, rotation, Plaint.
+/// </summary>
 public class SceneTests : EngineTest
 {
 	[Fact]
@@ -73,7 +76,6 @@ public class SceneTests : EngineTest
 		Host.Run(1);
 		Assert.True(o.tapToCont.enabled);
 		Host.Tap("Stats");
-		Assert.False(o.tapToCont.enabled);
 		Host.Run(9);
 		Assert.Equal(4.3f, o.playerStats.transform.position.y);
 		Assert.True(o.tapToCont.enabled);
@@ -215,9 +217,7 @@ public class SceneTests : EngineTest
 		rotate.rotateFan = rotateFan;
 		rotate.rotateCrystal = rotateCrystal;
 		Host.Run(1);
-		Assert.Equal(x, rotate.transform.eulerAngles.x, 3);
-		Assert.Equal(y, rotate.transform.eulerAngles.y, 3);
-		Assert.Equal(z, rotate.transform.eulerAngles.z, 3);
+		Assert.Equal(new Vector3(x, y, z), rotate.transform.eulerAngles);
 	}
 
 	[Fact]

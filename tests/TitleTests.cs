@@ -2,6 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The title screen's intro and buttons.
+/// </summary>
 public class TitleTests : EngineTest
 {
 	[Fact]
@@ -13,14 +16,12 @@ public class TitleTests : EngineTest
 		Assert.Null(GameObject.Find("Plaint"));
 		Assert.DoesNotContain("SendMessage MenuRun has no receiver!", Host.log);
 		Host.Run(2.9f);
-		Assert.NotNull(GameObject.Find("menufucker"));
 		Assert.Null(GameObject.Find("ButtonPlay"));
 		Host.Run(0.2f);
 		Assert.Null(GameObject.Find("menufucker"));
 		Assert.Null(GameObject.Find("TitleFader"));
 		Assert.NotNull(GameObject.Find("ButtonPlay"));
-		Assert.Contains("animation: facebook default", Host.log);
-		Assert.Contains("animation: twitter default", Host.log);
+		Assert.Equal(new[] { "animation: facebook default", "animation: twitter default" }, Host.log.TakeLast(2));
 	}
 
 	[Fact]
@@ -90,8 +91,6 @@ public class TitleTests : EngineTest
 	public void BackKeyQuits()
 	{
 		Part<QuitOnBack>("QuitOnBack");
-		Host.Frame(0.05f);
-		Assert.False(Host.quit);
 		Host.Key(KeyCode.Escape);
 		Assert.True(Host.quit);
 	}

@@ -12,8 +12,7 @@ public static class TitleScene
 		title.AddComponent<Camera>();
 		title.AddComponent<CameraFade>();
 		GameObject optBlock = new GameObject("OptBlock");
-		optBlock.AddComponent<Collider>().size = new Vector3(20, 20, 1);
-		optBlock.transform.position = new Vector3(0, 0, 1);
+		optBlock.AddComponent<Collider>();
 		GameObject options = new GameObject("OptionsCamera");
 		options.AddComponent<Camera>();
 		options.AddComponent<ConvertJS>();
