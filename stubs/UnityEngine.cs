@@ -62,9 +62,12 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => !value))
+			if (!value)
 			{
-				b.routines.Clear();
+				foreach (MonoBehaviour b in components.OfType<MonoBehaviour>())
+				{
+					b.routines.Clear();
+				}
 			}
 		}
 
@@ -496,7 +499,7 @@ namespace UnityEngine
 		static double clock;
 
 		/// <summary>
-		/// A clean engine: no objects, input, prefs or log, time at 0.
+		/// A clean engine: no objects, prefs or log, time at 0.
 		/// </summary>
 		public static void Reset()
 		{
