@@ -18,7 +18,7 @@ public class OpeningCinBasement : MonoBehaviour
 		StartCoroutine(StartScythe());
 	}
 
-	public virtual System.Collections.IEnumerator StartScythe()
+	public virtual IEnumerator StartScythe()
 	{
 		// Skipped when a save is being restored, so loading does not replay the cutscene.
 		if (LevelSerializer.IsDeserializing)

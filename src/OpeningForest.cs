@@ -14,7 +14,7 @@ public class OpeningForest : MonoBehaviour
 		StartCoroutine(StartLevel());
 	}
 
-	public virtual System.Collections.IEnumerator StartLevel()
+	public virtual IEnumerator StartLevel()
 	{
 		// Skipped when loading a save so a restored game does not replay the intro.
 		if (LevelSerializer.IsDeserializing)
