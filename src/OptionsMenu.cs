@@ -146,7 +146,7 @@ public class OptionsMenu : MonoBehaviour
 			int deleteNum = 6 - deleteCount;
 			// Font size is 5% of screen height so the text scales with the device.
 			GUI.skin.label.fontSize = (int)(.05f * Screen.height);
-			GUI.Label(new Rect(Screen.width * .25f, Screen.height * .85f, Screen.width, Screen.height * .25f), "Tap \'Delete\' " + deleteNum + " more times to delete forever.");
+			GUI.Label(new Rect(Screen.width * .25f, Screen.height * .85f, Screen.width, Screen.height * .25f), "Tap 'Delete' " + deleteNum + " more times to delete forever.");
 		}
 		if (deleted)
 		{
