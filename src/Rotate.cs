@@ -39,7 +39,7 @@ public class Rotate : MonoBehaviour
 		}
 		else
 		{
-			transform.Rotate(new Vector3(1 * Time.deltaTime * rotateYSpeed, 1 * Time.deltaTime * rotateYSpeed, 1 * Time.deltaTime * rotateYSpeed));
+			transform.Rotate(new Vector3(Time.deltaTime * rotateYSpeed, Time.deltaTime * rotateYSpeed, Time.deltaTime * rotateYSpeed));
 		}
 	}
 }
